@@ -1,0 +1,8 @@
+namespace DalviDor.Standalone
+{
+    public class PowerStatus
+    {
+        public int BatteryPercentage;
+        public bool OnAcPower;
+    }
+}

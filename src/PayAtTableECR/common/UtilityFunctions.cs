@@ -1,0 +1,10 @@
+namespace DalviDor.Standalone
+{
+    public static class POSInterfaceExtensions
+    {
+        public static string ToCodestring(this VerificationMethod method)
+        {
+            return ((char)(VerificationMethod.ConsumerDevice == method  ? 'a' : (char)method)).ToString();
+        }
+    }
+}
