@@ -236,4 +236,11 @@ namespace DalviDor.Standalone
         /// </summary>
         DeclinedBeforeAuth = '-'
     }
+
+    /// <summary>
+    /// Indicates the type of user input passed to the component's ::HandleUserInput function
+    /// </summary>
+    public enum UserInputs
+    {
+    }
 }

@@ -102,4 +102,11 @@ namespace DalviDor.Standalone
         /// </summary>
         void ShutdownPOS();
     }
+
+    /// <summary>
+    /// The payment application handed to the component by ::Initialise
+    /// </summary>
+    public interface IPaymentApp
+    {
+    }
 }

@@ -49,4 +49,53 @@ namespace DalviDor.Standalone
         /// </summary>
         public bool TipSmallestUnit;
     }
+
+    /// <summary>
+    /// The answer of the component to ::GetSpecificData
+    /// </summary>
+    public class SpecificResponse
+    {
+    }
+
+    /// <summary>
+    /// One element of a FlexibleDisplay
+    /// </summary>
+    public class FlexibleDisplayElement
+    {
+    }
+
+    /// <summary>
+    /// The EMV data elements printed on the payment system receipt
+    /// </summary>
+    public class EMVElements
+    {
+    }
+
+    /// <summary>
+    /// The merchant details printed on the payment system receipt
+    /// </summary>
+    public class MerchantData
+    {
+    }
+
+    /// <summary>
+    /// The dynamic currency conversion details of a transaction
+    /// </summary>
+    public class DCCData
+    {
+    }
+
+    /// <summary>
+    /// Where log files are uploaded to
+    /// </summary>
+    public class FtpDestination
+    {
+    }
+
+    /// <summary>
+    /// Describes one transaction type of the debit/credit parameters
+    /// </summary>
+    public class POSTransactionDescriptor
+    {
+    }
 }
