@@ -20,7 +20,7 @@ namespace PayAtTableECR
             string myIp;
             using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
             {
-                socket.Connect("8.8.8.8", 65530);
+                socket.Connect(Properties.Settings.Default.ProbeAddress, 65530);
                 IPEndPoint endPoint = socket.LocalEndPoint as IPEndPoint;
                 myIp = endPoint.Address.ToString();
             }

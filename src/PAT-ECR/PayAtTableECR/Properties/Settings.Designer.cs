@@ -12,5 +12,16 @@ namespace PayAtTableECR.Properties
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8.8.8.8")]
+        public string ProbeAddress
+        {
+            get
+            {
+                return ((string)(this["ProbeAddress"]));
+            }
+        }
     }
 }
