@@ -431,7 +431,7 @@ namespace PayAtTableECR
         }
         private void directPaymentTransaction_Click(object sender, EventArgs e)
         {
-            DirectPaymentForm directPaymentForm = new DirectPaymentForm();
+            PaymentForm directPaymentForm = new PaymentForm();
             directPaymentForm.ShowDialog();
             PaymentParams paymentParams = directPaymentForm.paymentParams;
 
