@@ -336,7 +336,7 @@ namespace PayAtTableECR
             }
             else
             {
-                if (waiterId != selectedTable.waiterId)
+                if (selectedTable.waiterId != null && waiterId != selectedTable.waiterId)
                 {
                     if (ECR.inst.optAutoLock.Checked)
                     {
@@ -352,7 +352,10 @@ namespace PayAtTableECR
                     responseCode = ResponseCodes.Success;
                 }
 
-                selectedTable.waiterId = waiterId;
+                if (responseCode == ResponseCodes.Success)
+                {
+                    selectedTable.waiterId = waiterId;
+                }
 
             }
 
