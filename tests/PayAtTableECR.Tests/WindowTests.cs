@@ -92,15 +92,14 @@ namespace PayAtTableECR.Tests
         }
 
         [Fact]
-        public void PauseHoldsMessagesUntilItsBoxCloses()
+        public async Task PauseHoldsMessagesUntilItsBoxCloses()
         {
             Form box = ClickForDialog("btnPause");
             Task<XmlElement> reply = Task.Run(() => Request("TerminalRegistration"));
-            Assert.False(reply.Wait(1000));
+            Assert.NotSame(reply, await Task.WhenAny(reply, Task.Delay(1000)));
 
             CloseDialog(box);
-            Assert.True(reply.Wait(10000));
-            Assert.Equal("0", reply.Result.GetAttribute("responseCode"));
+            Assert.Equal("0", (await reply).GetAttribute("responseCode"));
         }
 
         [Fact]
