@@ -102,8 +102,8 @@ namespace PayAtTableECR.Tests
             Assert.StartsWith("Harbour Bistro restaurant", first.GetAttribute("header"));
             Assert.StartsWith("Receipt footer text", first.GetAttribute("footer"));
             Assert.NotNull(first.SelectSingleNode("table[@tableId='1']"));
-            Assert.Equal("5382", ((XmlElement)first.SelectSingleNode("vat[@percent='12']")).GetAttribute("amount"));
-            Assert.Equal("4000", ((XmlElement)first.SelectSingleNode("vat[@percent='25']")).GetAttribute("amount"));
+            Assert.Equal("4805", ((XmlElement)first.SelectSingleNode("vat[@percent='12']")).GetAttribute("amount"));
+            Assert.Equal("3200", ((XmlElement)first.SelectSingleNode("vat[@percent='25']")).GetAttribute("amount"));
 
             XmlElement second = Request("TableReceipt tableId=1");
             Assert.Equal(int.Parse(first.GetAttribute("receiptNumber")) + 1, int.Parse(second.GetAttribute("receiptNumber")));

@@ -80,11 +80,11 @@ namespace PayAtTableECR
                     long lineAmount = (long)((decimal)food.Price * food.Quantity);
                     if (totals.ContainsKey(food.VatRate))
                     {
-                        totals[food.VatRate] += lineAmount * food.VatRate / 100;
+                        totals[food.VatRate] += lineAmount * food.VatRate / (100 + food.VatRate);
                     }
                     else
                     {
-                        totals.Add(food.VatRate, lineAmount * food.VatRate / 100);
+                        totals.Add(food.VatRate, lineAmount * food.VatRate / (100 + food.VatRate));
                     }
                 }
             }
