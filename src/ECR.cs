@@ -499,7 +499,7 @@ namespace PayAtTableECR
         void HandleLogin(XmlNode request)
         {
             XmlElement response;
-            var responseCode = StandardResponseCode(out errorText);
+            var responseCode = StandardResponseCode(out _);
 
             var waiterId = request.GetRequiredStringAttr("waiterId");
 

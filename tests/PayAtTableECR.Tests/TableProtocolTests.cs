@@ -191,7 +191,10 @@ namespace PayAtTableECR.Tests
         [Fact]
         public void LoginNamesTheWaiter()
         {
-            XmlElement first = (XmlElement)Request("Login waiterId=7").SelectSingleNode("waiter");
+            XmlElement response = Request("Login waiterId=7");
+            Assert.Equal("0", response.GetAttribute("responseCode"));
+            Assert.False(response.HasAttribute("errorString"));
+            XmlElement first = (XmlElement)response.SelectSingleNode("waiter");
             XmlElement second = (XmlElement)Request("Login waiterId=7").SelectSingleNode("waiter");
             Assert.Equal("7", first.GetAttribute("id"));
             Assert.NotEqual(first.GetAttribute("name"), second.GetAttribute("name"));
