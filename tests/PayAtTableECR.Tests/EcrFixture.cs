@@ -88,6 +88,25 @@ namespace PayAtTableECR.Tests
         }
 
         /// <summary>
+        /// Starts a listener on the ECR's port as soon as the ECR has let the port go.
+        /// </summary>
+        public static void StartWhenFree(TcpListener listener)
+        {
+            WaitFor(() =>
+            {
+                try
+                {
+                    listener.Start();
+                    return true;
+                }
+                catch (SocketException)
+                {
+                    return false;
+                }
+            });
+        }
+
+        /// <summary>
         /// Sends one request as the terminal does and returns the reply's response element.
         /// </summary>
         protected static XmlElement Request(string line)

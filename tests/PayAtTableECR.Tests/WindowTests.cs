@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -110,6 +112,18 @@ namespace PayAtTableECR.Tests
             Click("btnToggleComms");
             Assert.Equal("Stop comms", OnUi(() => Find<Button>("btnToggleComms").Text));
             Assert.Equal("Listening on 127.0.0.1:45017", OnUi(() => ecr.Text));
+            WaitFor(Listening);
+
+            // A port held by another program is reported, and Stop/Start comms listens again once it is free
+            Click("btnToggleComms");
+            TcpListener other = new TcpListener(IPAddress.Any, Terminal.Port);
+            StartWhenFree(other);
+            Form box = ClickForDialog("btnToggleComms");
+            Assert.Equal("Cannot listen on port 45017", box.Text);
+            CloseDialog(box);
+            other.Stop();
+            Click("btnToggleComms");
+            Click("btnToggleComms");
             WaitFor(Listening);
         }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace PayAtTableECR
 {
@@ -54,8 +55,16 @@ namespace PayAtTableECR
             }
             sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
-            sock.Bind(new IPEndPoint(IPAddress.Any, portNumber));
-            sock.Listen(5);
+            try
+            {
+                sock.Bind(new IPEndPoint(IPAddress.Any, portNumber));
+                sock.Listen(5);
+            }
+            catch (SocketException ex)
+            {
+                MessageBox.Show(ex.Message, "Cannot listen on port " + portNumber);
+                return;
+            }
 
             try
             {
