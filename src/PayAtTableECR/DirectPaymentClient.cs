@@ -27,6 +27,10 @@ namespace PayAtTableECR
                 String formattedXml = ECR.FormatXml(response);
                 ECR.inst.LogLastDirectPaymentMessage(formattedXml);
             }
+            else
+            {
+                ECR.inst.LogLastDirectPaymentMessage("No response from the terminal at " + remoteIpAddress);
+            }
         }
 
         #endregion

@@ -16,7 +16,7 @@ namespace PayAtTableECR
 
         void sendTransaction_Click(object sender, EventArgs e)
         {
-            paymentParams = new PaymentParams(currency.Text, amount.Text, null, paymentType.SelectedItem.ToString(), null, null, null, null, terminalIdtextBox.Text, true, false, optWaitForRemoval.Checked, true, true, messageIdtextBox.Text);
+            paymentParams = new PaymentParams(currency.Text, amount.Text, null, paymentType.Text, null, null, null, null, terminalIdtextBox.Text, true, false, optWaitForRemoval.Checked, true, true, messageIdtextBox.Text);
             Close();
         }
     }

@@ -28,25 +28,9 @@ namespace PayAtTableECR.Tests
             terminal.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             try
             {
-                WaitFor(() =>
-                {
-                    try
-                    {
-                        terminal.Start();
-                        return true;
-                    }
-                    catch (SocketException)
-                    {
-                        return false;
-                    }
-                });
+                StartWhenFree(terminal);
                 Task<string> received = Task.Run(() => Terminal.Serve(terminal));
-                Form dialog = ClickForDialog(button);
-                dialog.Invoke((Action)(() =>
-                {
-                    fillIn(dialog);
-                    ((Button)dialog.Controls.Find(sendButton, true).Single()).PerformClick();
-                }));
+                SendFromDialog(button, sendButton, fillIn);
                 Assert.True(received.Wait(10000));
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(received.Result);
@@ -61,6 +45,16 @@ namespace PayAtTableECR.Tests
             }
         }
 
+        void SendFromDialog(string button, string sendButton, Action<Form> fillIn)
+        {
+            Form dialog = ClickForDialog(button);
+            dialog.Invoke((Action)(() =>
+            {
+                fillIn(dialog);
+                ((Button)dialog.Controls.Find(sendButton, true).Single()).PerformClick();
+            }));
+        }
+
         static void SetText(Form dialog, string control, string text)
         {
             dialog.Controls.Find(control, true).Single().Text = text;
@@ -73,16 +67,21 @@ namespace PayAtTableECR.Tests
             return shown;
         }
 
-        XmlElement Transaction(string amount, string cashBack, string type)
+        static Action<Form> FillInPayment(string amount, string cashBack, string type)
         {
-            return SendToTerminal("directPaymentTransaction", "button1", dialog =>
+            return dialog =>
             {
                 SetText(dialog, "amount", amount);
                 SetText(dialog, "cashback", cashBack);
-                ((ComboBox)dialog.Controls.Find("paymentType", true).Single()).SelectedItem = type;
+                SetText(dialog, "paymentType", type);
                 SetText(dialog, "terminalIdtextBox", "T1");
                 SetText(dialog, "messageIdtextBox", "M1");
-            });
+            };
+        }
+
+        XmlElement Transaction(string amount, string cashBack, string type)
+        {
+            return SendToTerminal("directPaymentTransaction", "button1", FillInPayment(amount, cashBack, type));
         }
 
         [Fact]
@@ -101,6 +100,27 @@ namespace PayAtTableECR.Tests
 
             Assert.Equal("CashAdvance", Transaction("50.00", "0.00", "CashAdvance").SelectSingleNode("TransactionData/Type").InnerText);
             Assert.Equal("Refund", Transaction("50.00", "0.00", "Refund").SelectSingleNode("TransactionData/Type").InnerText);
+            // A typed type that is not in the list is sent as no type
+            Assert.Equal("None", Transaction("50.00", "0.00", "Sale").SelectSingleNode("TransactionData/Type").InnerText);
+        }
+
+        [Fact]
+        public void TransactionThatNoTerminalAnswersIsReported()
+        {
+            Request("TerminalRegistration");
+            SocketListener().Stop();
+            try
+            {
+                WaitFor(() => !Listening());
+                SendFromDialog("directPaymentTransaction", "button1", FillInPayment("20.00", "0.00", "Normal"));
+                WaitFor(() => OnUi(() => Find<TextBox>("directPaymentTextBox").Text) == "No response from the terminal at 127.0.0.1");
+            }
+            finally
+            {
+                Click("btnToggleComms");
+                Click("btnToggleComms");
+                WaitFor(Listening);
+            }
         }
 
         [Fact]

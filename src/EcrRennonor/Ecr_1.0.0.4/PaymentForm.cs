@@ -13,7 +13,7 @@ namespace PayAtTableECR
 
         private void sendTransaction_Click(object sender, EventArgs e)
         {
-            paymentParams = new PaymentParams(currency.Text, amount.Text, cashback.Text, paymentType.SelectedItem.ToString(), null, null, null, null, terminalIdtextBox.Text, true, false, optWaitForRemoval.Checked, optDisableTipAttr.Checked, optDisableTipAmt.Checked, messageIdtextBox.Text);
+            paymentParams = new PaymentParams(currency.Text, amount.Text, cashback.Text, paymentType.Text, null, null, null, null, terminalIdtextBox.Text, true, false, optWaitForRemoval.Checked, optDisableTipAttr.Checked, optDisableTipAmt.Checked, messageIdtextBox.Text);
             this.Close();
         }
     }
