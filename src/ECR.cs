@@ -481,7 +481,7 @@ namespace PayAtTableECR
         void HandleLoyalty(XmlNode request)
         {
             XmlElement response;
-            var responseCode = StandardResponseCode(out errorText);
+            var responseCode = StandardResponseCode(out _);
 
             var loyaltyCard = request.GetRequiredStringAttr("loyaltyCardNumber");
 
@@ -650,6 +650,7 @@ namespace PayAtTableECR
             var responseCode = StandardResponseCode(out errorText);
             if (selectedTable != null)
             {
+                responseCode = ResponseCodes.GenericError;
                 if (selectedTable.Payments != null)
                 {
                     for(var i=0; i<selectedTable.Payments.Count; ++i)

@@ -133,6 +133,8 @@ namespace PayAtTableECR.Tests
             Assert.Equal("0", response.GetAttribute("responseCode"));
             Assert.Empty(response.SelectNodes("table/payments/payment"));
             Assert.Empty(Table("4").Payments);
+
+            Assert.Equal("80", Request("ReverseTable tableId=4 waiterId=7 amount=1000 extra=0 paymentType=cash referenceNumber=R7").GetAttribute("responseCode"));
         }
 
         [Fact]
@@ -177,6 +179,11 @@ namespace PayAtTableECR.Tests
             XmlElement response = Request("Loyalty tableId=1 loyaltyCardNumber=6789");
             Assert.Equal("Loyalty", response.GetAttribute("type"));
             Assert.Equal("0", response.GetAttribute("responseCode"));
+
+            Request("CloseTable tableId=3");
+            XmlElement closed = Request("Loyalty tableId=3 loyaltyCardNumber=6789");
+            Assert.Equal("0", closed.GetAttribute("responseCode"));
+            Assert.False(closed.HasAttribute("errorString"));
         }
 
         [Fact]
