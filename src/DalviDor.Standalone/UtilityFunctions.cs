@@ -4,7 +4,7 @@ namespace DalviDor.Standalone
     {
         public static string ToCodestring(this VerificationMethod method)
         {
-            return ((char)(VerificationMethod.ConsumerDevice == method  ? 'a' : (char)method)).ToString();
+            return (VerificationMethod.ConsumerDevice == method  ? 'a' : (char)method).ToString();
         }
     }
 }

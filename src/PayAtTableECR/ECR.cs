@@ -452,9 +452,9 @@ namespace PayAtTableECR
                     }
                 };
                 string s = paymentParams.Amount.Replace(".", "");
-                uint amount = (uint)(uint.TryParse(s, out uint a) ? a : 0);
+                uint amount = uint.TryParse(s, out uint a) ? a : 0;
                 s = paymentParams?.CashBack?.Replace(".", "") ?? "";
-                uint cashBackAmount = (uint)(uint.TryParse(s, out uint b) ? b : 0);
+                uint cashBackAmount = uint.TryParse(s, out uint b) ? b : 0;
                 TransactionAmounts transactionAmounts = new TransactionAmounts(amount, cashBackAmount, 0)
                 {
                     CashAdvanceChargeAmount = 0,

@@ -96,10 +96,10 @@ namespace PayAtTableECR
                     if (data != null && data.Length == 4)
                     {
                         int length =
-                             (int)data[3] +
-                            ((int)data[2] << 8) +
-                            ((int)data[1] << 16) +
-                            ((int)data[0] << 24);
+                             data[3] +
+                            (data[2] << 8) +
+                            (data[1] << 16) +
+                            (data[0] << 24);
                         if (length > 0)
                         {
                             byte[] message = GetDataFromSocket(length);
@@ -772,7 +772,7 @@ namespace PayAtTableECR
                 {
                     foreach (Food f in t.FoodOrder)
                     {
-                        foodSum += (long)((decimal)f.Price * f.Quantity);
+                        foodSum += (long)(f.Price * f.Quantity);
                     }
                 }
             }
@@ -803,7 +803,7 @@ namespace PayAtTableECR
             {
                 foreach (Payment p in t.Payments)
                 {
-                    extras += (decimal)p.Extra;
+                    extras += p.Extra;
 
                     XmlElement payment = reply.CreateElement("payment");
                     payment.SetAttribute("type", p.PaymentType);

@@ -56,7 +56,7 @@ namespace PayAtTableECR
             {
                 foreach (Food food in FoodOrder)
                 {
-                    total += (long)((decimal)food.Price * food.Quantity);
+                    total += (long)(food.Price * food.Quantity);
                 }
             }
             long paid = 0;
@@ -77,7 +77,7 @@ namespace PayAtTableECR
             {
                 foreach (Food food in FoodOrder)
                 {
-                    long lineAmount = (long)((decimal)food.Price * food.Quantity);
+                    long lineAmount = (long)(food.Price * food.Quantity);
                     if (totals.ContainsKey(food.VatRate))
                     {
                         totals[food.VatRate] += lineAmount * food.VatRate / (100 + food.VatRate);
@@ -101,7 +101,7 @@ namespace PayAtTableECR
                 foreach (Food food in FoodOrder)
                 {
                     tb.Text += food.Quantity.ToString() + "x " + food.Name + " @ " + AmountFormat(food.Price) + " SEK\r\n";
-                    total += (long)((decimal)food.Price * food.Quantity);
+                    total += (long)(food.Price * food.Quantity);
                 }
                 tb.Text += "TOTAL: " + AmountFormat(total) + " SEK\r\n";
             }
@@ -124,7 +124,7 @@ namespace PayAtTableECR
 
         private string AmountFormat(long value)
         {
-            return ((decimal)value / 100m).ToString("F2");
+            return (value / 100m).ToString("F2");
         }
 
         private void UpdateStatus()
