@@ -105,10 +105,7 @@ namespace DalviDor.Standalone
         {
             if (text != null)
             {
-                TextLine temp;
-
-                temp = new TextLine(text);
-                this.AddLine(temp);
+                this.AddLine(new TextLine(text));
             }
         }
 

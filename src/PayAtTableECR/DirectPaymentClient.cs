@@ -18,8 +18,7 @@ namespace PayAtTableECR
 
         public async void DoMessageTransaction(string request)
         {
-            var task = SendReceiveMessage(request);
-            string response = await task;
+            string response = await SendReceiveMessage(request);
 
             if (!string.IsNullOrEmpty(response))
             {

@@ -179,8 +179,7 @@ namespace PayAtTableECR
                 replyString = replyStream.GetStringBuilder().ToString();
             }
 
-            string s = ECR.FormatXml(replyString);
-            ECR.AddMessageToHistory(s, false);
+            ECR.AddMessageToHistory(ECR.FormatXml(replyString), false);
 
             // Encode reply as a byte array.
             byte[] utf8ReplyString = System.Text.Encoding.UTF8.GetBytes(replyString);
@@ -481,8 +480,6 @@ namespace PayAtTableECR
         void HandleLoyalty(XmlNode request)
         {
             XmlElement response;
-            var responseCode = StandardResponseCode(out _);
-
             var loyaltyCard = request.GetRequiredStringAttr("loyaltyCardNumber");
 
             XmlDocument reply = BuildResponse((int)ResponseCodes.Success, out response);
@@ -499,8 +496,6 @@ namespace PayAtTableECR
         void HandleLogin(XmlNode request)
         {
             XmlElement response;
-            var responseCode = StandardResponseCode(out _);
-
             var waiterId = request.GetRequiredStringAttr("waiterId");
 
             var waiterName = waiterNames[nameSeq];
