@@ -44,7 +44,7 @@ namespace PayAtTableECR
                 try
                 {
                     // Connect to device using IP and Port
-                    var ipEndPoint = new IPEndPoint(remoteIpAddress, 45017);
+                    var ipEndPoint = new IPEndPoint(remoteIpAddress, Listener.portNumber);
                     Socket socket = new Socket(remoteIpAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
                     try
