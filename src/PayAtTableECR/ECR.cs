@@ -431,9 +431,9 @@ namespace PayAtTableECR
         }
         private void directPaymentTransaction_Click(object sender, EventArgs e)
         {
-            PaymentForm directPaymentForm = new PaymentForm();
-            directPaymentForm.ShowDialog();
-            PaymentParams paymentParams = directPaymentForm.paymentParams;
+            PaymentForm paymentForm = new PaymentForm();
+            paymentForm.ShowDialog();
+            PaymentParams paymentParams = paymentForm.paymentParams;
 
             if (paymentParams != null)
             {
@@ -501,9 +501,9 @@ namespace PayAtTableECR
 
         private void directPaymentAbort_Click(object sender, EventArgs e)
         {
-            AbortForm directPaymentForm = new AbortForm();
-            directPaymentForm.ShowDialog();
-            AbortParams abortParams = directPaymentForm.abortParams;
+            AbortForm abortForm = new AbortForm();
+            abortForm.ShowDialog();
+            AbortParams abortParams = abortForm.abortParams;
 
             if (abortParams != null)
             {
