@@ -50,10 +50,10 @@ namespace PayAtTableECR
             this.btnExport = new System.Windows.Forms.Button();
             this.treeDepartments = new System.Windows.Forms.TreeView();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.btnDeptPrefixD = new System.Windows.Forms.Button();
-            this.btnDeptPrefixC = new System.Windows.Forms.Button();
-            this.btnDeptPrefixB = new System.Windows.Forms.Button();
-            this.btnDeptPrefixA = new System.Windows.Forms.Button();
+            this.btnDeptPresetD = new System.Windows.Forms.Button();
+            this.btnDeptPresetC = new System.Windows.Forms.Button();
+            this.btnDeptPresetB = new System.Windows.Forms.Button();
+            this.btnDeptPresetA = new System.Windows.Forms.Button();
             this.optDeptsEnabled = new System.Windows.Forms.CheckBox();
             this.directPaymentGroupBox = new System.Windows.Forms.GroupBox();
             this.directPaymentAbort = new System.Windows.Forms.Button();
@@ -290,10 +290,10 @@ namespace PayAtTableECR
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.btnDeptPrefixD);
-            this.groupBox1.Controls.Add(this.btnDeptPrefixC);
-            this.groupBox1.Controls.Add(this.btnDeptPrefixB);
-            this.groupBox1.Controls.Add(this.btnDeptPrefixA);
+            this.groupBox1.Controls.Add(this.btnDeptPresetD);
+            this.groupBox1.Controls.Add(this.btnDeptPresetC);
+            this.groupBox1.Controls.Add(this.btnDeptPresetB);
+            this.groupBox1.Controls.Add(this.btnDeptPresetA);
             this.groupBox1.Controls.Add(this.optDeptsEnabled);
             this.groupBox1.Controls.Add(this.treeDepartments);
             this.groupBox1.Location = new System.Drawing.Point(796, 15);
@@ -305,49 +305,49 @@ namespace PayAtTableECR
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Departments";
             // 
-            // btnDeptPrefixD
+            // btnDeptPresetD
             // 
-            this.btnDeptPrefixD.Location = new System.Drawing.Point(192, 427);
-            this.btnDeptPrefixD.Margin = new System.Windows.Forms.Padding(4);
-            this.btnDeptPrefixD.Name = "btnDeptPrefixD";
-            this.btnDeptPrefixD.Size = new System.Drawing.Size(53, 28);
-            this.btnDeptPrefixD.TabIndex = 25;
-            this.btnDeptPrefixD.Text = "D";
-            this.btnDeptPrefixD.UseVisualStyleBackColor = true;
-            this.btnDeptPrefixD.Click += new System.EventHandler(this.btnDeptPrefixD_Click);
+            this.btnDeptPresetD.Location = new System.Drawing.Point(192, 427);
+            this.btnDeptPresetD.Margin = new System.Windows.Forms.Padding(4);
+            this.btnDeptPresetD.Name = "btnDeptPresetD";
+            this.btnDeptPresetD.Size = new System.Drawing.Size(53, 28);
+            this.btnDeptPresetD.TabIndex = 25;
+            this.btnDeptPresetD.Text = "D";
+            this.btnDeptPresetD.UseVisualStyleBackColor = true;
+            this.btnDeptPresetD.Click += new System.EventHandler(this.btnDeptPresetD_Click);
             // 
-            // btnDeptPrefixC
+            // btnDeptPresetC
             // 
-            this.btnDeptPrefixC.Location = new System.Drawing.Point(131, 427);
-            this.btnDeptPrefixC.Margin = new System.Windows.Forms.Padding(4);
-            this.btnDeptPrefixC.Name = "btnDeptPrefixC";
-            this.btnDeptPrefixC.Size = new System.Drawing.Size(53, 28);
-            this.btnDeptPrefixC.TabIndex = 24;
-            this.btnDeptPrefixC.Text = "C";
-            this.btnDeptPrefixC.UseVisualStyleBackColor = true;
-            this.btnDeptPrefixC.Click += new System.EventHandler(this.btnDeptPrefixC_Click);
+            this.btnDeptPresetC.Location = new System.Drawing.Point(131, 427);
+            this.btnDeptPresetC.Margin = new System.Windows.Forms.Padding(4);
+            this.btnDeptPresetC.Name = "btnDeptPresetC";
+            this.btnDeptPresetC.Size = new System.Drawing.Size(53, 28);
+            this.btnDeptPresetC.TabIndex = 24;
+            this.btnDeptPresetC.Text = "C";
+            this.btnDeptPresetC.UseVisualStyleBackColor = true;
+            this.btnDeptPresetC.Click += new System.EventHandler(this.btnDeptPresetC_Click);
             // 
-            // btnDeptPrefixB
+            // btnDeptPresetB
             // 
-            this.btnDeptPrefixB.Location = new System.Drawing.Point(69, 427);
-            this.btnDeptPrefixB.Margin = new System.Windows.Forms.Padding(4);
-            this.btnDeptPrefixB.Name = "btnDeptPrefixB";
-            this.btnDeptPrefixB.Size = new System.Drawing.Size(53, 28);
-            this.btnDeptPrefixB.TabIndex = 23;
-            this.btnDeptPrefixB.Text = "B";
-            this.btnDeptPrefixB.UseVisualStyleBackColor = true;
-            this.btnDeptPrefixB.Click += new System.EventHandler(this.btnDeptPrefixB_Click);
+            this.btnDeptPresetB.Location = new System.Drawing.Point(69, 427);
+            this.btnDeptPresetB.Margin = new System.Windows.Forms.Padding(4);
+            this.btnDeptPresetB.Name = "btnDeptPresetB";
+            this.btnDeptPresetB.Size = new System.Drawing.Size(53, 28);
+            this.btnDeptPresetB.TabIndex = 23;
+            this.btnDeptPresetB.Text = "B";
+            this.btnDeptPresetB.UseVisualStyleBackColor = true;
+            this.btnDeptPresetB.Click += new System.EventHandler(this.btnDeptPresetB_Click);
             // 
-            // btnDeptPrefixA
+            // btnDeptPresetA
             // 
-            this.btnDeptPrefixA.Location = new System.Drawing.Point(8, 427);
-            this.btnDeptPrefixA.Margin = new System.Windows.Forms.Padding(4);
-            this.btnDeptPrefixA.Name = "btnDeptPrefixA";
-            this.btnDeptPrefixA.Size = new System.Drawing.Size(53, 28);
-            this.btnDeptPrefixA.TabIndex = 22;
-            this.btnDeptPrefixA.Text = "A";
-            this.btnDeptPrefixA.UseVisualStyleBackColor = true;
-            this.btnDeptPrefixA.Click += new System.EventHandler(this.btnDeptPrefixA_Click);
+            this.btnDeptPresetA.Location = new System.Drawing.Point(8, 427);
+            this.btnDeptPresetA.Margin = new System.Windows.Forms.Padding(4);
+            this.btnDeptPresetA.Name = "btnDeptPresetA";
+            this.btnDeptPresetA.Size = new System.Drawing.Size(53, 28);
+            this.btnDeptPresetA.TabIndex = 22;
+            this.btnDeptPresetA.Text = "A";
+            this.btnDeptPresetA.UseVisualStyleBackColor = true;
+            this.btnDeptPresetA.Click += new System.EventHandler(this.btnDeptPresetA_Click);
             // 
             // optDeptsEnabled
             // 
@@ -488,10 +488,10 @@ namespace PayAtTableECR
         private System.Windows.Forms.TreeView treeDepartments;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.CheckBox optDeptsEnabled;
-        private System.Windows.Forms.Button btnDeptPrefixD;
-        private System.Windows.Forms.Button btnDeptPrefixC;
-        private System.Windows.Forms.Button btnDeptPrefixB;
-        private System.Windows.Forms.Button btnDeptPrefixA;
+        private System.Windows.Forms.Button btnDeptPresetD;
+        private System.Windows.Forms.Button btnDeptPresetC;
+        private System.Windows.Forms.Button btnDeptPresetB;
+        private System.Windows.Forms.Button btnDeptPresetA;
         private System.Windows.Forms.GroupBox directPaymentGroupBox;
         private System.Windows.Forms.TextBox directPaymentTextBox;
         private System.Windows.Forms.Button directPaymentTransaction;

@@ -385,22 +385,22 @@ namespace PayAtTableECR
             }
             treeDepartments.ExpandAll();
         }
-        private void btnDeptPrefixA_Click(object sender, EventArgs e)
+        private void btnDeptPresetA_Click(object sender, EventArgs e)
         {
             SetupDepartments(1);
         }
 
-        private void btnDeptPrefixB_Click(object sender, EventArgs e)
+        private void btnDeptPresetB_Click(object sender, EventArgs e)
         {
             SetupDepartments(2);
         }
 
-        private void btnDeptPrefixC_Click(object sender, EventArgs e)
+        private void btnDeptPresetC_Click(object sender, EventArgs e)
         {
             SetupDepartments(3);
         }
 
-        private void btnDeptPrefixD_Click(object sender, EventArgs e)
+        private void btnDeptPresetD_Click(object sender, EventArgs e)
         {
             SetupDepartments(4);
         }

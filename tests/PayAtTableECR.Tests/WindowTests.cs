@@ -152,20 +152,20 @@ namespace PayAtTableECR.Tests
         public void DepartmentPresetsFillTheTree()
         {
             TreeView tree = Find<TreeView>("treeDepartments");
-            Click("btnDeptPrefixB");
+            Click("btnDeptPresetB");
             Assert.Equal(4, OnUi(() => tree.Nodes.Count));
             Assert.Equal(4, OnUi(() => tree.Nodes[1].Nodes.Count));
             Assert.Equal("Outside seating (out)", OnUi(() => tree.Nodes[1].Text));
 
-            Click("btnDeptPrefixC");
+            Click("btnDeptPresetC");
             Assert.Equal(new[] { "Restaurant (d1)" }, OnUi(() => tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
             Assert.Single(Request("FetchDepartments").SelectNodes("departments/department"));
 
-            Click("btnDeptPrefixD");
+            Click("btnDeptPresetD");
             Assert.Equal(0, OnUi(() => tree.Nodes.Count));
             Assert.Empty(Request("FetchDepartments").SelectNodes("departments/department"));
 
-            Click("btnDeptPrefixA");
+            Click("btnDeptPresetA");
             Assert.Equal(4, OnUi(() => tree.Nodes.Count));
 
             OnUi(() => Find<CheckBox>("optDeptsEnabled").Checked = false);
