@@ -1,6 +1,4 @@
 using System;
-using System.Runtime.InteropServices.ComTypes;
-using System.Net.Sockets;
 using System.Windows.Forms;
 
 namespace PayAtTableECR
