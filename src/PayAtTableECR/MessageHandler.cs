@@ -183,7 +183,7 @@ namespace PayAtTableECR
 
             // Encode reply as a byte array.
             byte[] utf8ReplyString = System.Text.Encoding.UTF8.GetBytes(replyString);
-            // Encap sulate length in a 4 byte array
+            // Encapsulate length in a 4 byte array
             byte[] replyLength = new byte[4];
             replyLength[0] = (byte)((utf8ReplyString.Length & 0xff000000) >> 24);
             replyLength[1] = (byte)((utf8ReplyString.Length & 0x00ff0000) >> 16);
