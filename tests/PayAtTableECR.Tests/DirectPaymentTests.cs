@@ -39,9 +39,7 @@ namespace PayAtTableECR.Tests
             finally
             {
                 terminal.Stop();
-                Click("btnToggleComms");
-                Click("btnToggleComms");
-                WaitFor(Listening);
+                RestartComms();
             }
         }
 
@@ -117,9 +115,7 @@ namespace PayAtTableECR.Tests
             }
             finally
             {
-                Click("btnToggleComms");
-                Click("btnToggleComms");
-                WaitFor(Listening);
+                RestartComms();
             }
         }
 

@@ -139,6 +139,16 @@ namespace PayAtTableECR.Tests
         }
 
         /// <summary>
+        /// Stops and starts comms as a user does, and waits until the ECR listens again.
+        /// </summary>
+        protected void RestartComms()
+        {
+            Click("btnToggleComms");
+            Click("btnToggleComms");
+            WaitFor(Listening);
+        }
+
+        /// <summary>
         /// Clicks a button that opens a modal dialog and returns the dialog.
         /// </summary>
         protected Form ClickForDialog(string button)

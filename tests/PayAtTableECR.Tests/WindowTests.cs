@@ -122,9 +122,7 @@ namespace PayAtTableECR.Tests
             Assert.Equal("Cannot listen on port 45017", box.Text);
             CloseDialog(box);
             other.Stop();
-            Click("btnToggleComms");
-            Click("btnToggleComms");
-            WaitFor(Listening);
+            RestartComms();
         }
 
         [Fact]
