@@ -109,11 +109,13 @@ namespace PayAtTableECR
                             }
                         }
                     }
+                    sock?.Close();
                     ECR.inst.UpdateTableStatus();
                 }
             }
             catch (Exception ex)
             {
+                sock?.Close();
                 MessageBox.Show(ex.StackTrace, ex.Message);
             }
         }
@@ -146,13 +148,15 @@ namespace PayAtTableECR
                 }
                 catch
                 {
-                    // No need to close the socket here; the connection is already gone
+                    // The connection is already gone; release the socket
+                    sock.Close();
                     sock = null;
                     return null;
                 }
 
                 if (size <= 0)
                 {
+                    sock.Close();
                     sock = null;
                     return null;
                 }

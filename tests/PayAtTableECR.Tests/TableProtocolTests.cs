@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -210,11 +211,18 @@ namespace PayAtTableECR.Tests
         [Fact]
         public void MissingAttributeIsReportedAndNotAnswered()
         {
-            Assert.Null(Terminal.Exchange(IPAddress.Loopback, Terminal.BuildRequest("OpenTable tableId=1"), 1000));
+            // The connection is closed at once, without a reply, while the box is still open
+            Task<string> reply = Task.Run(() => Terminal.Exchange(IPAddress.Loopback, Terminal.BuildRequest("OpenTable tableId=1")));
             Form box = WaitForDialog();
+            Assert.True(reply.Wait(5000), "connection left open");
+            Assert.Null(reply.Result);
             Assert.Equal("waiterId is empty", box.Text);
             CloseDialog(box);
             Assert.Null(Table("1").waiterId);
+
+            Task<string> unknownType = Task.Run(() => Terminal.Exchange(IPAddress.Loopback, Terminal.BuildRequest("FetchWaiters tableId=1")));
+            Assert.True(unknownType.Wait(5000), "connection left open");
+            Assert.Null(unknownType.Result);
         }
     }
 }
