@@ -69,8 +69,6 @@ namespace PayAtTableECR
                         {
                             Console.WriteLine("Failed to send request!");
                         }
-
-                        socket?.Close();
                     }
                     catch (ArgumentNullException ae)
                     {
@@ -83,6 +81,10 @@ namespace PayAtTableECR
                     catch (Exception e)
                     {
                         Console.WriteLine("Unexpected exception : " + e.Message);
+                    }
+                    finally
+                    {
+                        socket?.Close();
                     }
                 }
                 catch (Exception e)
