@@ -44,6 +44,7 @@ namespace PayAtTableECR
             {
                sock.Close();
             }
+            listener = null;
         }
 
         private void RunListener()

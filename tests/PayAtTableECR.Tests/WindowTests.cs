@@ -114,6 +114,12 @@ namespace PayAtTableECR.Tests
             Assert.Equal("Listening on 127.0.0.1:45017", OnUi(() => ecr.Text));
             WaitFor(Listening);
 
+            // A listener that was stopped listens again when started
+            SocketListener().Stop();
+            WaitFor(() => !Listening());
+            SocketListener().StartSocketListener();
+            WaitFor(Listening);
+
             // A port held by another program is reported, and Stop/Start comms listens again once it is free
             Click("btnToggleComms");
             TcpListener other = new TcpListener(IPAddress.Any, Terminal.Port);
