@@ -486,7 +486,7 @@ namespace PayAtTableECR
             XmlElement response;
             var loyaltyCard = request.GetRequiredStringAttr("loyaltyCardNumber");
 
-            XmlDocument reply = BuildResponse((int)ResponseCodes.Success, out response);
+            XmlDocument reply = BuildResponse((int)StandardResponseCode(out errorText), out response);
             SendReply(reply);
         }
 

@@ -181,10 +181,10 @@ namespace PayAtTableECR.Tests
             Assert.Equal("Loyalty", response.GetAttribute("type"));
             Assert.Equal("0", response.GetAttribute("responseCode"));
 
-            Request("CloseTable tableId=3");
+            OnUi(() => Table("3").CloseTable());
             XmlElement closed = Request("Loyalty tableId=3 loyaltyCardNumber=6789");
-            Assert.Equal("0", closed.GetAttribute("responseCode"));
-            Assert.False(closed.HasAttribute("errorString"));
+            Assert.Equal("80", closed.GetAttribute("responseCode"));
+            Assert.Equal("Table closed", closed.GetAttribute("errorString"));
         }
 
         [Fact]
