@@ -333,7 +333,7 @@ namespace PayAtTableECR
 
             waiterId = request.GetRequiredStringAttr("waiterId");
 
-            if (selectedTable == null)
+            if (selectedTable == null || !selectedTable.Open)
             {
                 responseCode = ResponseCodes.GenericError;
             }
@@ -534,7 +534,7 @@ namespace PayAtTableECR
                 financialInstitution = string.Empty;
             }
 
-            if (selectedTable != null)
+            if (selectedTable != null && selectedTable.Open)
             {
                 Payment p = new Payment();
                 p.Amount = amount;

@@ -52,6 +52,12 @@ namespace PayAtTableECR.Tests
             XmlElement unknown = Request("OpenTable tableId=99 waiterId=7");
             Assert.Equal("80", unknown.GetAttribute("responseCode"));
             Assert.Equal("Table ID not valid", unknown.GetAttribute("errorString"));
+
+            OnUi(() => Table("3").CloseTable());
+            XmlElement closed = Request("OpenTable tableId=3 waiterId=7");
+            Assert.Equal("80", closed.GetAttribute("responseCode"));
+            Assert.Equal("Table closed", closed.GetAttribute("errorString"));
+            Assert.Null(Table("3").waiterId);
         }
 
         [Fact]
@@ -79,6 +85,10 @@ namespace PayAtTableECR.Tests
             Payment stored = Table("6").Payments.Single();
             Assert.Equal("VISA", stored.Institution);
             Assert.Equal("R1", stored.ReferenceNumber);
+
+            OnUi(() => Table("3").CloseTable());
+            Assert.Equal("80", Request("UpdateTable tableId=3 waiterId=7 amount=100 extra=0 paymentType=cash").GetAttribute("responseCode"));
+            Assert.Empty(Table("3").Payments);
         }
 
         [Fact]
