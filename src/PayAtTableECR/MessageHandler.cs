@@ -661,6 +661,7 @@ namespace PayAtTableECR
                         {
                             selectedTable.Payments.RemoveAt(i);
                             responseCode = ResponseCodes.Success;
+                            break;
                         }
                     }
                 }

@@ -146,6 +146,14 @@ namespace PayAtTableECR.Tests
             Assert.Empty(Table("4").Payments);
 
             Assert.Equal("80", Request("ReverseTable tableId=4 waiterId=7 amount=1000 extra=0 paymentType=cash referenceNumber=R7").GetAttribute("responseCode"));
+
+            // One reversal takes back one of several identical payments
+            for (int i = 0; i < 3; i++)
+            {
+                Request("UpdateTable tableId=4 waiterId=7 amount=1000 extra=0 paymentType=cash referenceNumber=R7");
+            }
+            Request("ReverseTable tableId=4 waiterId=7 amount=1000 extra=0 paymentType=cash referenceNumber=R7");
+            Assert.Equal(2, Table("4").Payments.Count);
         }
 
         [Fact]
