@@ -73,6 +73,7 @@ namespace PayAtTableECR
         Table selectedTable = null;
         string errorText;
         static int receiptnumber = 1;
+        static Object counterLock = new Object();
 
         static int nameSeq = 0;
         private static string[] waiterNames = new string[] { "Íñigo Jones", "Zoë", "Борис Николаевич Ельцин", "Nguyễn Tấn Dũng", "朱莉娅·罗伯茨", String.Empty };
@@ -502,11 +503,15 @@ namespace PayAtTableECR
             XmlElement response;
             var waiterId = request.GetRequiredStringAttr("waiterId");
 
-            var waiterName = waiterNames[nameSeq];
-            nameSeq++;
-            if(nameSeq >= waiterNames.Length)
+            string waiterName;
+            lock (counterLock)
             {
-                nameSeq = 0;
+                waiterName = waiterNames[nameSeq];
+                nameSeq++;
+                if(nameSeq >= waiterNames.Length)
+                {
+                    nameSeq = 0;
+                }
             }
 
             XmlDocument reply = BuildResponse((int)ResponseCodes.Success, out response);
@@ -620,8 +625,11 @@ namespace PayAtTableECR
                     {
                         response.SetAttribute("header", ECR.inst.txtReceiptHeader.Text);
                     }
-                    response.SetAttribute("receiptNumber", receiptnumber.ToString());
-                    receiptnumber++;
+                    lock (counterLock)
+                    {
+                        response.SetAttribute("receiptNumber", receiptnumber.ToString());
+                        receiptnumber++;
+                    }
                     AddTableElement(reply, response);
                     AddVatElement(reply, response);
                 }
