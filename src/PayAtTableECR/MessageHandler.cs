@@ -334,7 +334,7 @@ namespace PayAtTableECR
 
             waiterId = request.GetRequiredStringAttr("waiterId");
 
-            if (selectedTable == null || !selectedTable.Open)
+            if (responseCode != ResponseCodes.Success)
             {
                 responseCode = ResponseCodes.GenericError;
             }
